@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using WebVALLERO.Models;
+
+namespace WebVALLERO.Controllers
+{
+    /// <summary>
+    ///     Class File for Voter Controler 
+    /// </summary>
+    public class VoterController : Controller
+    {
+        IVoterRepositry repo;
+
+        /// <summary>
+        ///     Constructor having object of Voter Repositry So we can pass .
+        /// </summary>
+        /// <param name="repo">Repositry Object </param>
+        public VoterController( IVoterRepositry repo)
+        {
+            this.repo = repo;
+        }
+        
+        /// <summary>
+        /// View Sign UP Page
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult signUpVoter()
+        {
+
+            return View();
+        }
+
+        /// <summary>
+        /// To Return LOg In Page
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult logInVoter()
+        {
+            return View();
+        }
+
+        /// <summary>
+        /// To Check the Login  of the User
+        /// </summary>
+        /// <param name="voter">
+        /// Takes Voter With the Name and Password
+        /// </param>
+        /// <returns>
+        /// If Not Correct return back to signupVoter Page
+        /// </returns>
+        [HttpPost]
+        public ActionResult logInVoter( Voter voter )
+        {
+            Database1Entities d = new Database1Entities();
+
+            int num = (from x in d.Voters
+                      where x.Name.Equals(voter.Name)
+                      where x.password.Equals(voter.password)
+                      select x).Count();
+            if (num != 0)
+            {
+                this.Session["name"] = voter;
+                return this.View();
+            }
+            else
+            {
+                return this.View("signUpVoter");
+            }
+        }
+
+        /// <summary>
+        /// Check if Name of Voter already Exist in the Database
+        /// </summary>
+        /// <returns>
+        ///     Return Json Result 
+        /// </returns>
+        public JsonResult Check(  )
+        {
+            Database1Entities d = new Database1Entities();
+            String name = Request["u"];
+            int f = (from x in d.Voters
+                      where x.Name == name
+                     select x).Count();
+            if (f == 0)
+            {
+                return this.Json(false, JsonRequestBehavior.AllowGet);
+            }else
+            {
+                return this.Json(true, JsonRequestBehavior.AllowGet);
+
+            }
+        }
+         
+        
+        /// <summary>
+        ///     Action Result for Checking and  View Candidate To Cast Vote to
+        /// </summary>
+        /// <returns>
+        ///     Candidates of the Voter 
+        /// </returns>
+        public ActionResult CastVote()
+        {
+            Database1Entities d = new Database1Entities();
+            List<Candidate> c = (from x in d.Candidates
+                                select x).ToList();
+            return View(c);
+            
+        }
+
+        /// <summary>
+        /// Log Out Voter It will Redirect to Index
+        /// </summary>
+        /// <returns>
+        ///     Return Index Page 
+        /// </returns>
+        public ActionResult LOgOut()
+        {
+            return RedirectToAction("../Index");
+        }
+
+        /// <summary>
+        ///     Return Json Result to Client about Candidates Against 
+        /// </summary>
+        /// <returns>
+        /// Json Result
+        /// </returns>
+        public JsonResult GetCandidate()
+        {
+            Database1Entities d = new Database1Entities();
+            List<Candidate> c = (from x in d.Candidates
+                                      where x.NationalAssembly.Equals("127")
+                                      select x).ToList();
+            return this.Json(c, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        ///     To Check the Cast Vote of the User
+        /// </summary>
+        /// <returns>
+        ///     Returns View
+        /// </returns>
+        public ActionResult CheckVote()
+        {
+            return this.View();
+        }
+
+        /// <summary>
+        /// Cast Vote and Save To the Data base
+        /// </summary>
+        /// <returns>
+        ///     Json REsult of the Candidate
+        /// </returns>
+        public JsonResult CastedVote()
+        {
+            Voter voter = (Voter)this.Session["name"];
+            String name = this.Request["u"];
+            Database1Entities d = new Database1Entities();
+            var c = from x in d.Candidates
+                                 where x.NationalAssembly.Equals(voter.NationalAssembly)
+                                 where x.Name.Equals(name)
+                                 select x;
+            List<Candidate> c1 = (from x in d.Candidates
+                                where x.NationalAssembly.Equals("127") select x).ToList();
+            
+            return this.Json(c1, JsonRequestBehavior.AllowGet);
+        }
+    }
+}
