@@ -3,7 +3,7 @@ using System.Web;
 
 namespace WebVALLERO.Models
 {
-    public interface IVoterRepositry
+    public partial interface IVoterRepositry
     {
         Boolean logInVoterDB(Voter voter);
     }

@@ -3,7 +3,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace WebVALLERO.Models
 {
-   public interface IVoterRepositry
+   public partial interface IVoterRepositry
     {
         IEnumerable<Voter> GetAll();
         Voter Get(int name);

@@ -22,5 +22,7 @@ namespace WebVALLERO.Models
         public string SecretCode { get; set; }
         public string NationalVote { get; set; }
         public string ProvincialVote { get; set; }
+        public string City { get; set; }
+        public string PollingStation { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 
@@ -17,6 +18,70 @@ namespace WebVALLERO.Models
                 else
                 return false;
 
+            }
+        }
+
+        public IEnumerable<Voter> GetAll()
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                return d.Voters.ToList();
+            }
+        }
+
+        public Voter Get(int id)
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                return d.Voters.FirstOrDefault(x => x.Id == id);
+            }
+        }
+
+        public Voter Add(Voter item)
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                d.Voters.Add(item);
+                d.SaveChanges();
+                return item;
+            }
+        }
+
+        public void Remove(int id)
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                d.Voters.RemoveRange(d.Voters.Where(x => x.Id == id));
+                d.SaveChanges();
+            }
+        }
+
+        public bool Update(Voter item)
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                Voter v = d.Voters.FirstOrDefault(x => x.Id == item.Id);
+                if (v == null)
+                    return false;
+                d.Entry(v).CurrentValues.SetValues(item);
+                d.SaveChanges();
+                return true;
+            }
+        }
+
+        public IEnumerable<Candidate> GetAllCandidate()
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                return d.Candidates.ToList();
+            }
+        }
+
+        public Candidate GetCandidate(string name)
+        {
+            using (Database1Entities d = new Database1Entities())
+            {
+                return d.Candidates.FirstOrDefault(x => x.Name == name);
             }
         }
     }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="WebVALLERO.MvcApplication" Language="C#" %>
