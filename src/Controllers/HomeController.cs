@@ -89,7 +89,7 @@ namespace WebVALLERO.Controllers
             Voter v = d.Voters.FirstOrDefault(x => x.Name == name);
             if (v == null)
             {
-                return RedirectToAction("signUp");
+                return RedirectToAction("SignUp");
             }
             else { return RedirectToAction("Index"); }
         }
