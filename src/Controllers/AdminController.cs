@@ -153,7 +153,7 @@ namespace WebVALLERO.Controllers
             }
             else
             {
-                return this.View("signUpAdmin");
+                return this.View("SignUpAdmin");
             }
         }
          
