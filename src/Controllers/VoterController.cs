@@ -62,7 +62,7 @@ namespace WebVALLERO.Controllers
                       select x).Count();
             if (num != 0)
             {
-                this.Session["name"] = voter;
+                this.Session["name"] = d.Voters.First(x => x.Name.Equals(voter.Name) && x.password.Equals(voter.password));
                 return this.View();
             }
             else
@@ -118,7 +118,7 @@ namespace WebVALLERO.Controllers
         /// </returns>
         public ActionResult LOgOut()
         {
-            return RedirectToAction("../Index");
+            return RedirectToAction("Index", "Home");
         }
 
         /// <summary>
@@ -162,6 +162,21 @@ namespace WebVALLERO.Controllers
                                  where x.NationalAssembly.Equals(voter.NationalAssembly)
                                  where x.Name.Equals(name)
                                  select x;
+            Candidate candidate = c.FirstOrDefault();
+            if (candidate != null)
+            {
+                d.Voters.First(x => x.Id == voter.Id).NationalVote = voter.NationalVote = candidate.Name;
+                NationalAssembly n = d.NationalAssemblies.FirstOrDefault(x => x.NationalAssemblyNo == candidate.NationalAssembly && x.CandidateCnic == candidate.Cnic);
+                if (n == null)
+                {
+                    d.NationalAssemblies.Add(new NationalAssembly { NationalAssemblyNo = candidate.NationalAssembly, CandidateCnic = candidate.Cnic, VotesNo = 1 });
+                }
+                else
+                {
+                    n.VotesNo = (n.VotesNo ?? 0) + 1;
+                }
+                d.SaveChanges();
+            }
             List<Candidate> c1 = (from x in d.Candidates
                                 where x.NationalAssembly.Equals("127") select x).ToList();
             
