@@ -14,6 +14,7 @@ public class BuildTests : SiteTest
     public void AddVoterSavesTheVoter()
     {
         string name = Unique();
+        this.LogInAdmin();
         this.Post("Admin/AddVoter", "Name=" + name + "&Cnic=1&password=p&City=Lahore");
         Assert.Equal("Lahore", new Database1Entities().Voters.Single(v => v.Name == name).City);
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using WebVALLERO.Models;
 using Xunit;
 
@@ -12,15 +13,17 @@ public class HomeTests : SiteTest
         var response = this.Post("Home/signUpDb", "user_name=" + name + "&password=p&Cnic=42");
         Assert.Equal("/", response.RequestMessage.RequestUri.AbsolutePath);
         Assert.Equal("true", this.Get("Home/checkUserName?u=" + name));
+        Assert.NotEqual("p", new VoterRepositry().GetAll().Single(v => v.Name == name).password);
     }
 
     [Fact]
-    public void SignInLandsOnIndexForAKnownVoterAndOnSignUpForAnUnknownOne()
+    public void SignInLandsOnIndexForAKnownVoterAndOnSignUpForAnUnknownOneOrAWrongPassword()
     {
         string name = Unique();
         new VoterRepositry().Add(new Voter { Name = name, Cnic = "1", password = "p" });
         Assert.Contains("action=\"/Home/signInLog\"", this.Get("Home/signIn"));
-        Assert.Equal("/", this.Post("Home/signInLog", "user_name=" + name).RequestMessage.RequestUri.AbsolutePath);
+        Assert.Equal("/", this.Post("Home/signInLog", "user_name=" + name + "&password=p").RequestMessage.RequestUri.AbsolutePath);
+        Assert.Equal("/Home/SignUp", this.Post("Home/signInLog", "user_name=" + name).RequestMessage.RequestUri.AbsolutePath);
         var unknown = this.Post("Home/signInLog", "user_name=" + Unique());
         Assert.Equal("/Home/SignUp", unknown.RequestMessage.RequestUri.AbsolutePath);
         Assert.Contains("/Home/signUpDb", Body(unknown));
@@ -51,7 +54,7 @@ public class HomeTests : SiteTest
     }
 
     [Fact]
-    public void ResultsVotersAndCandidatesShowTheirRows()
+    public void ResultsVotersAndCandidatesShowTheirRowsAndVotersOnlyToAnAdmin()
     {
         string name = Unique();
         new VoterRepositry().Add(new Voter { Name = name, Cnic = "1", password = "p" });
@@ -62,6 +65,8 @@ public class HomeTests : SiteTest
             d.SaveChanges();
         }
         Assert.Contains("<td>" + name + "</td>", this.Get("Home/NAResult"));
+        Assert.DoesNotContain("<td>" + name + "</td>", this.Get("Home/VoterDetails"));
+        this.LogInAdmin();
         Assert.Contains("<td>" + name + "</td>", this.Get("Home/VoterDetails"));
         Assert.Contains("<td>" + name + "</td>", this.Get("Home/CandidateDetails"));
     }

@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
+using WebVALLERO.Models;
 using Xunit;
 
 /// <summary>Starts the site with the start command on port 8090 for the tests, and stops it after them.</summary>
@@ -63,6 +64,14 @@ public class SiteTest
     protected static string Unique()
     {
         return Guid.NewGuid().ToString("N").Substring(0, 10);
+    }
+
+    /// <summary>Signs up a new admin and logs this browser in as that admin.</summary>
+    protected void LogInAdmin()
+    {
+        string name = Unique();
+        new AdminRepositry().SignUpAdmin(new Admin { Name = name, Password = "pw" });
+        this.Post("Admin/logInAdmin", "Name=" + name + "&password=pw");
     }
 
     public string Get(string url)

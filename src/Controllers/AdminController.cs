@@ -24,6 +24,18 @@ namespace WebVALLERO.Controllers
         {
             this.repo = obj;
         }
+
+        /// <summary>
+        ///     Lets only a logged in Admin past the Log In and Sign Up pages
+        /// </summary>
+        protected override void OnActionExecuting( ActionExecutingContext filterContext )
+        {
+            String action = filterContext.ActionDescriptor.ActionName;
+            if (action != "logInAdmin" && action != "SignUpAdmin" && (string)this.Session["Status"] != "Yes")
+            {
+                filterContext.Result = this.RedirectToAction("logInAdmin");
+            }
+        }
         
         /// <summary>
         ///     To View Sign Up Page
@@ -45,6 +57,11 @@ namespace WebVALLERO.Controllers
         public ActionResult SignUpAdmin( Admin admin )
         {
            Database1Entities db = new Database1Entities();
+           if (db.Admins.Any() && (string)this.Session["Status"] != "Yes")
+           {
+               return this.RedirectToAction("logInAdmin");
+           }
+           admin.Password = PasswordHash.Make(admin.Password);
            db.Admins.Add(admin);
            db.SaveChanges();
            return this.View();
@@ -142,9 +159,8 @@ namespace WebVALLERO.Controllers
         {
             Database1Entities d = new Database1Entities();
 
-            int num = (from x in d.Admins
-                      where x.Name.Equals(voter.Name) 
-                      where x.Password.Equals(voter.password)
+            int num = (from x in d.Admins.Where(a => a.Name.Equals(voter.Name)).AsEnumerable()
+                      where PasswordHash.Matches(x.Password, voter.password)
                       select x).Count();
             if (num != 0)
             {
@@ -227,7 +243,7 @@ namespace WebVALLERO.Controllers
                  v1.Name = voter.Name;
                  v1.PollingStation = voter.PollingStation;
                  v1.ProvincialAssembly = voter.ProvincialAssembly;
-                 v1.password = voter.password;
+                 v1.password = voter.password == v1.password ? v1.password : PasswordHash.Make(voter.password);
              }
              db.SaveChanges();
              return this.View();

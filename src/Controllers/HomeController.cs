@@ -45,7 +45,7 @@ namespace WebVALLERO.Controllers
             Database1Entities d = new Database1Entities();
             Voter v = new Voter();
             v.Name = Request["user_name"]; ;
-            v.password = Request["password"];
+            v.password = PasswordHash.Make(Request["password"]);
             v.Cnic = Request["Cnic"];
             d.Voters.Add(v);
             d.SaveChanges();
@@ -80,13 +80,14 @@ namespace WebVALLERO.Controllers
         /// To Sign In User
         /// </summary>
         /// <returns>
-        ///     If Exist, Go to index page , if not redirect to singUp page
+        ///     If Exist with that password, Go to index page , if not redirect to singUp page
         /// </returns>
         public ActionResult signInLog()
         {
             String name = Request["user_name"];
+            String password = Request["password"];
             Database1Entities d = new Database1Entities();
-            Voter v = d.Voters.FirstOrDefault(x => x.Name == name);
+            Voter v = d.Voters.Where(x => x.Name == name).AsEnumerable().FirstOrDefault(x => PasswordHash.Matches(x.password, password));
             if (v == null)
             {
                 return RedirectToAction("SignUp");
@@ -182,6 +183,10 @@ namespace WebVALLERO.Controllers
         /// </returns>
         public ActionResult VoterDetails()
         {
+            if ((string)Session["Status"] != "Yes")
+            {
+                return RedirectToAction("logInAdmin", "Admin");
+            }
             Database1Entities d = new Database1Entities();
             List<Voter> l = (from x in d.Voters select x).ToList();
             return View(l);

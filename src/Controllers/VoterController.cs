@@ -56,13 +56,13 @@ namespace WebVALLERO.Controllers
         {
             Database1Entities d = new Database1Entities();
 
-            int num = (from x in d.Voters
-                      where x.Name.Equals(voter.Name)
-                      where x.password.Equals(voter.password)
-                      select x).Count();
+            var found = from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).ToList()
+                      where PasswordHash.Matches(x.password, voter.password)
+                      select x;
+            int num = found.Count();
             if (num != 0)
             {
-                this.Session["name"] = d.Voters.First(x => x.Name.Equals(voter.Name) && x.password.Equals(voter.password));
+                this.Session["name"] = found.First();
                 return this.View();
             }
             else

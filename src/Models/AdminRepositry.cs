@@ -8,6 +8,7 @@ namespace WebVALLERO.Models
         {
             using (Database1Entities d = new Database1Entities())
             {
+                voter.password = PasswordHash.Make(voter.password);
                 d.Voters.Add(voter);
                 d.SaveChanges();
             }
@@ -26,6 +27,7 @@ namespace WebVALLERO.Models
         {
             using (Database1Entities d = new Database1Entities())
             {
+                admin.Password = PasswordHash.Make(admin.Password);
                 d.Admins.Add(admin);
                 d.SaveChanges();
             }

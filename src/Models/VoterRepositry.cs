@@ -12,7 +12,7 @@ namespace WebVALLERO.Models
 
             using (Database1Entities dbContext = new Database1Entities())
             {
-                int i= dbContext.Voters.Where(x => x.Name == voter.Name).Where(y => y.password == voter.password).Count();
+                int i= dbContext.Voters.Where(x => x.Name == voter.Name).AsEnumerable().Where(y => PasswordHash.Matches(y.password, voter.password)).Count();
                 if(i!=0)
                 return true;
                 else
@@ -41,6 +41,7 @@ namespace WebVALLERO.Models
         {
             using (Database1Entities d = new Database1Entities())
             {
+                item.password = PasswordHash.Make(item.password);
                 d.Voters.Add(item);
                 d.SaveChanges();
                 return item;
