@@ -48,9 +48,11 @@ public class HomeTests : SiteTest
     }
 
     [Fact]
-    public void LogOutLandsOnIndex()
+    public void LogOutLandsOnIndexAndEndsTheAdminsSession()
     {
+        this.LogInAdmin();
         Assert.Contains("/Home/parties", this.Get("Home/LOgOut"));
+        Assert.Contains("action=\"/Admin/logInAdmin\"", this.Get("Home/VoterDetails"));
     }
 
     [Fact]

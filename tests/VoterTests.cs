@@ -38,11 +38,13 @@ public class VoterTests : SiteTest
         string seat = Unique(), candidate = Unique(), elsewhere = Unique();
         new AdminRepositry().AddCandidate(new Candidate { Name = candidate, Cnic = candidate, symbol = "s", Account = "a", NationalAssembly = seat });
         new AdminRepositry().AddCandidate(new Candidate { Name = elsewhere, Cnic = elsewhere, symbol = "s", Account = "a", NationalAssembly = "2" });
-        Assert.Contains("/Voter/CastedVote?u=" + candidate, this.Get("Voter/CastVote"));
         var other = new VoterTests();
         other.LogIn(seat);
         other.Get("Voter/CastedVote?u=" + candidate);
         string name = this.LogIn(seat);
+        string page = this.Get("Voter/CastVote");
+        Assert.Contains("/Voter/CastedVote?u=" + candidate, page);
+        Assert.DoesNotContain(elsewhere, page);
         this.Get("Voter/CastedVote?u=" + elsewhere);
         Assert.Null(new VoterRepositry().GetAll().Single(v => v.Name == name).NationalVote);
         this.Get("Voter/CastedVote?u=" + candidate);
@@ -56,20 +58,22 @@ public class VoterTests : SiteTest
     }
 
     [Fact]
-    public void GetCandidateAnswersAssembly127()
+    public void GetCandidateAnswersTheVotersAssembly()
     {
         string name = Unique(), elsewhere = Unique();
-        new AdminRepositry().AddCandidate(new Candidate { Name = name, Cnic = "1", symbol = "s", Account = "a", NationalAssembly = "127" });
-        new AdminRepositry().AddCandidate(new Candidate { Name = elsewhere, Cnic = "1", symbol = "s", Account = "a", NationalAssembly = "128" });
+        new AdminRepositry().AddCandidate(new Candidate { Name = name, Cnic = "1", symbol = "s", Account = "a", NationalAssembly = "128" });
+        new AdminRepositry().AddCandidate(new Candidate { Name = elsewhere, Cnic = "1", symbol = "s", Account = "a", NationalAssembly = "127" });
+        this.LogIn("128");
         string json = this.Get("Voter/GetCandidate");
         Assert.Contains(name, json);
         Assert.DoesNotContain(elsewhere, json);
     }
 
     [Fact]
-    public void LogOutLandsOnHomeIndex()
+    public void LogOutLandsOnHomeIndexAndEndsTheSession()
     {
-        this.LogIn("1");
+        string name = this.LogIn("1");
         Assert.Contains("/Home/parties", this.Get("Voter/LOgOut"));
+        Assert.DoesNotContain(name, this.Get("Voter/CheckVote"));
     }
 }

@@ -147,7 +147,7 @@ namespace WebVALLERO.Controllers
         {
             String name = Request["u"];
             Database1Entities d = new Database1Entities();
-            Candidate c = d.Candidates.First(x => x.Name.Equals(name));
+            Candidate c = d.Candidates.FirstOrDefault(x => x.Name.Equals(name));
 
             return Json(c, JsonRequestBehavior.AllowGet);
 
@@ -159,6 +159,7 @@ namespace WebVALLERO.Controllers
         /// <returns></returns>
         public ActionResult LOgOut()
         {
+            Session.Abandon();
             return RedirectToAction("Index");
         }
 

@@ -104,7 +104,9 @@ namespace WebVALLERO.Controllers
         public ActionResult CastVote()
         {
             Database1Entities d = new Database1Entities();
+            String na = (this.Session["name"] as Voter)?.NationalAssembly;
             List<Candidate> c = (from x in d.Candidates
+                                where x.NationalAssembly.Equals(na)
                                 select x).ToList();
             return View(c);
             
@@ -118,6 +120,7 @@ namespace WebVALLERO.Controllers
         /// </returns>
         public ActionResult LOgOut()
         {
+            this.Session.Abandon();
             return RedirectToAction("Index", "Home");
         }
 
@@ -130,8 +133,9 @@ namespace WebVALLERO.Controllers
         public JsonResult GetCandidate()
         {
             Database1Entities d = new Database1Entities();
+            String na = (this.Session["name"] as Voter)?.NationalAssembly;
             List<Candidate> c = (from x in d.Candidates
-                                      where x.NationalAssembly.Equals("127")
+                                      where x.NationalAssembly.Equals(na)
                                       select x).ToList();
             return this.Json(c, JsonRequestBehavior.AllowGet);
         }
@@ -178,7 +182,7 @@ namespace WebVALLERO.Controllers
                 d.SaveChanges();
             }
             List<Candidate> c1 = (from x in d.Candidates
-                                where x.NationalAssembly.Equals("127") select x).ToList();
+                                where x.NationalAssembly.Equals(voter.NationalAssembly) select x).ToList();
             
             return this.Json(c1, JsonRequestBehavior.AllowGet);
         }
