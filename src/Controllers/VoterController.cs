@@ -56,9 +56,9 @@ namespace WebVALLERO.Controllers
         {
             Database1Entities d = new Database1Entities();
 
-            var found = from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).ToList()
+            List<Voter> found = (from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).AsEnumerable()
                       where PasswordHash.Matches(x.password, voter.password)
-                      select x;
+                      select x).ToList();
             int num = found.Count();
             if (num != 0)
             {
