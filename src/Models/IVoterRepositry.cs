@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using System.Security.Cryptography.X509Certificates;
 
 namespace WebVALLERO.Models
 {
    public partial interface IVoterRepositry
     {
         IEnumerable<Voter> GetAll();
-        Voter Get(int name);
+        Voter Get(int id);
         Voter Add(Voter item);
         void Remove(int id);
         bool Update(Voter item);
