@@ -44,7 +44,7 @@ namespace WebVALLERO.Controllers
         {
             Database1Entities d = new Database1Entities();
             Voter v = new Voter();
-            v.Name = Request["user_name"]; ;
+            v.Name = Request["user_name"];
             v.password = PasswordHash.Make(Request["password"]);
             v.Cnic = Request["Cnic"];
             d.Voters.Add(v);
