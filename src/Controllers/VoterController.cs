@@ -34,7 +34,7 @@ namespace WebVALLERO.Controllers
         }
 
         /// <summary>
-        /// To Return LOg In Page
+        /// To Return Log In Page
         /// </summary>
         /// <returns></returns>
         public ActionResult logInVoter()
@@ -59,8 +59,7 @@ namespace WebVALLERO.Controllers
             List<Voter> found = (from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).AsEnumerable()
                       where PasswordHash.Matches(x.password, voter.password)
                       select x).ToList();
-            int num = found.Count();
-            if (num != 0)
+            if (found.Count != 0)
             {
                 this.Session["name"] = found.First();
                 return this.View();
@@ -155,7 +154,7 @@ namespace WebVALLERO.Controllers
         /// Cast Vote and Save To the Data base
         /// </summary>
         /// <returns>
-        ///     Json REsult of the Candidate
+        ///     Json Result of the Candidate
         /// </returns>
         public JsonResult CastedVote()
         {
