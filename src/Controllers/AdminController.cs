@@ -8,14 +8,14 @@ using WebVALLERO.Models;
 namespace WebVALLERO.Controllers
 {
     /// <summary>
-    ///     Controler Class to Handle the /// Admin Side
+    ///     Controller Class to Handle the Admin Side
     /// </summary>
     public class AdminController : Controller
     {
         private IAdminRepositry repo;
 
         /// <summary>
-        ///     Dependancy Injection of the Repositry inside Controller Using NInject
+        ///     Dependancy Injection of the Repositry inside Controller Using Ninject
         /// </summary>
         /// <param name="obj">
         ///     Repositry Object

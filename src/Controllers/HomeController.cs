@@ -66,7 +66,7 @@ namespace WebVALLERO.Controllers
         }
 
         /// <summary>
-        ///     To Check if  The candidates aREa Available in the List 
+        ///     To Check if the candidates are available in the List 
         /// </summary>
         /// <returns>
         ///    Return Page 
@@ -126,7 +126,7 @@ namespace WebVALLERO.Controllers
         }
 
         /// <summary>
-        /// Gte the Details of All the Candidates and Return to client
+        /// Get the Details of All the Candidates and Return to client
         /// </summary>
         /// <returns>
         ///     Json Result

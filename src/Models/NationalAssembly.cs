@@ -4,7 +4,7 @@ using System.Web;
 namespace WebVALLERO.Models
 {
     /// <summary>
-    /// NAtional Assembly Class  For Database
+    /// National Assembly Class  For Database
     /// </summary>
     public class NationalAssembly
     {
