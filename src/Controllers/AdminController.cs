@@ -61,9 +61,7 @@ namespace WebVALLERO.Controllers
            {
                return this.RedirectToAction("logInAdmin");
            }
-           admin.Password = PasswordHash.Make(admin.Password);
-           db.Admins.Add(admin);
-           db.SaveChanges();
+           this.repo.SignUpAdmin(admin);
            return this.View();
         }
 
