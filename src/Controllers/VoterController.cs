@@ -56,12 +56,12 @@ namespace WebVALLERO.Controllers
         {
             Database1Entities d = new Database1Entities();
 
-            List<Voter> found = (from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).AsEnumerable()
+            Voter found = (from x in d.Voters.Where(v => v.Name.Equals(voter.Name)).AsEnumerable()
                       where PasswordHash.Matches(x.password, voter.password)
-                      select x).ToList();
-            if (found.Count != 0)
+                      select x).FirstOrDefault();
+            if (found != null)
             {
-                this.Session["name"] = found.First();
+                this.Session["name"] = found;
                 return this.View();
             }
             else
